@@ -1,14 +1,13 @@
 #:project ../src/CloakBeGone.csproj
 #:property PublishAot=false
-// Plays the host: loads the plugin, then a frame per key.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 SceneManager.Active.name = "main";
-Player.m_localPlayer = new Player();
-new CloakBeGone.Plugin().Awake();
 var vis = new VisEquipment();
-foreach (string key in args)
+Player.m_localPlayer = new Player { gameObject = vis.gameObject };
+new CloakBeGone.Plugin().Awake();
+foreach (var key in args)
 {
     Input.KeyDown = Enum.Parse<KeyCode>(key);
     vis.SetShoulderEquipped(1, 0);

@@ -23,13 +23,14 @@ namespace UnityEngine
 {
     public enum KeyCode { None, H }
     public class GameObject : Object { }
+    public class Component : Object { public GameObject gameObject = new GameObject(); }
     public class LODGroup : Object { }
 
     public class Object
     {
         private bool _destroyed;
         public static void Destroy(Object obj) => obj._destroyed = true;
-        public static implicit operator bool(Object exists) => exists != null && !exists._destroyed;
+        public static implicit operator bool(Object exists) => exists?._destroyed == false;
     }
 
     public static class Input { public static KeyCode KeyDown; public static bool GetKeyDown(KeyCode key) => key == KeyDown; }
@@ -41,14 +42,14 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager { public static Scene Active; public static Scene GetActiveScene() => Active; }
 }
 
-public class Player
+public class Player : Component
 {
     public static Player m_localPlayer;
     public bool m_chatOpen;
     public bool TakeInput() => !m_chatOpen;
 }
 
-public class VisEquipment
+public class VisEquipment : Component
 {
     public List<GameObject> m_shoulderItemInstances;
     public LODGroup m_lodGroup;

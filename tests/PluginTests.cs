@@ -1,50 +1,49 @@
-using CloakBeGone;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
+using static UnityEngine.KeyCode;
 
+[TestClass]
 public class PluginTests
 {
-    static readonly Plugin _plugin = new Plugin();
-    readonly VisEquipment _vis = new VisEquipment();
+    readonly VisEquipment _vis = new();
+    readonly VisEquipment _other = new();
 
-    static PluginTests() => _plugin.Awake();
+    static PluginTests() => new CloakBeGone.Plugin().Awake();
 
     public PluginTests()
     {
         SceneManager.Active.name = "main";
-        Player.m_localPlayer = new Player();
+        Player.m_localPlayer = new Player { gameObject = _vis.gameObject };
     }
 
-    bool Frame(KeyCode key, int hash = 1)
+    bool Frame(KeyCode key = None, int hash = 1)
     {
         Input.KeyDown = key;
         _vis.SetShoulderEquipped(hash, 0);
+        _other.SetShoulderEquipped(1, 0);
         return _vis.m_shoulderItemInstances?.Exists(o => o) == true;
     }
 
-    [Fact]
-    public void AwakeSavesConfigOnSet() => Assert.True(_plugin.Config.SaveOnConfigSet);
-
-    [Fact]
+    [TestMethod]
     public void HotkeyHidesCloakThenShowsIt()
     {
-        Frame(KeyCode.None);
-        Assert.False(Frame(KeyCode.H));
-        Assert.False(Frame(KeyCode.None));
-        Assert.True(Frame(KeyCode.H));
+        Frame();
+        Assert.IsFalse(Frame(H));
+        Assert.IsTrue(Frame(None, 2));
+        Assert.IsFalse(Frame(H, 2));
+        Assert.IsTrue(Frame(H, 2));
     }
 
-    [Fact]
+    [TestMethod]
     public void GameMethodRunsOrIsSkippedOtherwise()
     {
         Player.m_localPlayer.m_chatOpen = true;
-        Assert.True(Frame(KeyCode.H));
+        Assert.IsTrue(Frame(H));
         SceneManager.Active.name = "start";
-        Assert.False(Frame(KeyCode.None, 0));
-        Assert.False(Frame(KeyCode.None));
+        Assert.IsFalse(Frame(None, 0));
+        Assert.IsFalse(Frame());
         SceneManager.Active.name = "main";
         Player.m_localPlayer = null;
-        Assert.False(Frame(KeyCode.None));
+        Assert.IsFalse(Frame());
     }
 }

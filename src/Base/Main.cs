@@ -37,7 +37,8 @@ namespace CloakBeGone
             {
                 if (hash == 0) return true;
                 if (SceneManager.GetActiveScene().name != "main" || Player.m_localPlayer == null) return false;
-                if (Input.GetKeyDown(_Hotkey.Value) && _capeOn && Player.m_localPlayer.TakeInput())
+                if (__instance.gameObject != Player.m_localPlayer.gameObject) return true;
+                if (Input.GetKeyDown(_Hotkey.Value) && (_capeOn || __instance.m_shoulderItemInstances?.Exists(o => o) == true) && Player.m_localPlayer.TakeInput())
                 {
                     if (__instance.m_shoulderItemInstances == null) return false;
                     foreach (GameObject gameObject in __instance.m_shoulderItemInstances)
