@@ -7,7 +7,7 @@ SceneManager.Active.name = "main";
 var vis = new VisEquipment();
 Player.m_localPlayer = new Player { gameObject = vis.gameObject };
 new CloakBeGone.Plugin().Awake();
-foreach (var key in args)
+foreach (string key in args)
 {
     Input.KeyDown = Enum.Parse<KeyCode>(key);
     vis.SetShoulderEquipped(1, 0);
