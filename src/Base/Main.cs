@@ -43,7 +43,7 @@ namespace CloakBeGone
                     if (__instance.m_shoulderItemInstances == null) return false;
                     foreach (GameObject gameObject in __instance.m_shoulderItemInstances)
                     {
-                        if ((bool)__instance.m_lodGroup)
+                        if (__instance.m_lodGroup)
                         {
                             Utils.RemoveFromLodgroup(__instance.m_lodGroup, gameObject);
                         }
