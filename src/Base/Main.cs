@@ -25,8 +25,7 @@ namespace CloakBeGone
         {
             Config.SaveOnConfigSet = true;
             _Hotkey = Config.Bind("General", "Hotkey", KeyCode.H, "Hotkey to press to hide the cloak.");
-            Assembly assembly = Assembly.GetExecutingAssembly();
-            _harmony.PatchAll(assembly);
+            _harmony.PatchAll(Assembly.GetExecutingAssembly());
         }
 
         [HarmonyPatch(typeof(VisEquipment))]
