@@ -5,8 +5,8 @@ using static UnityEngine.KeyCode;
 [TestClass]
 public class PluginTests
 {
-    readonly VisEquipment _vis = new();
-    readonly VisEquipment _other = new();
+    readonly VisEquipment _vis = new VisEquipment();
+    readonly VisEquipment _other = new VisEquipment();
 
     static PluginTests() => new CloakBeGone.Plugin().Awake();
 
